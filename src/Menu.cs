@@ -347,6 +347,7 @@ public class Menu : MonoBehaviour {
 	public void Rate()
 	{
 		source.PlayOneShot(beep, 1F);
+		Application.OpenURL("https://play.google.com/store/apps/details?id=com.samplestudio.traffic.hunter.sniper.app");
 	}
 
 	public void More()

@@ -30,6 +30,7 @@ public class Timer : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
+      instance = this;
       Time.timeScale = 1;
 	  Player.SetActive(true);
 	  GameOverPanel.SetActive(false);
