@@ -32,7 +32,6 @@ public class LevelTests : SceneTest
     {
         PlayerPrefs.SetInt("TotalCoins", 1234);
         Scenes.Open(5);
-        ScoreManager.Instance.MaxHits = 3;
         Run("wait 61", "click Back");
         Assert.Equal(1, Time.timeScale);
         ScoreManager.Instance.MaxHits = 3;
