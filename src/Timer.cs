@@ -70,8 +70,8 @@ public class Timer : MonoBehaviour
         }
 
 		// The "0" format rounds to whole seconds, so 2.6 shows "3".
-		ShowTime.text = string.Empty + timeLeft.ToString("0");
-		scoreText.text = string.Empty + ScoreManager.Instance.MaxHits;
+		ShowTime.text = timeLeft.ToString("0");
+		scoreText.text = ScoreManager.Instance.MaxHits.ToString();
 
 		coinsTxt.text = ScoreManager.Instance.Coins.ToString();
     
